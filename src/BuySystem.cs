@@ -116,7 +116,7 @@ public class BuySystem : MonoBehaviour
         }
         UpdateState();
     }
-    void Equip()
+    public void Equip()
     {
         // Also removes any "Bace" object, then spawns the selected hammer at the same spot and
         // saves it as equipped.
