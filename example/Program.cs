@@ -50,18 +50,15 @@ public static class Program
         Engine.Frame();
     }
 
-    /// <summary>Clicks the active button of that name, as a tap on it would.</summary>
-    public static void Click(string name)
+    /// <summary>Taps the active button of that name, which takes one frame.</summary>
+    public static void Click(string name) => Engine.Frame(() =>
     {
         Button button = UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.name == name && b.enabled);
         if (button == null)
-        {
             Console.WriteLine("there is no button " + name + " to click");
-            return;
-        }
-        try { button.onClick.Invoke(); }
-        catch (Exception e) { Debug.LogException(e); }
-    }
+        else
+            button.onClick.Invoke();
+    });
 
     /// <summary>Sets the on-screen stick.</summary>
     public static void Stick(float x, float y)

@@ -69,7 +69,8 @@ namespace UnityEngine
             for (int n = (int)Math.Round(seconds / Step); n > 0 && !quit; n--) Frame();
         }
 
-        public static void Frame()
+        /// <summary>One frame; input, such as a tap on a button, is taken after Start and before Update, as the event system does.</summary>
+        public static void Frame(Action input = null)
         {
             frameCount++;
             Time.deltaTime = Step * Time.timeScale;
@@ -81,6 +82,8 @@ namespace UnityEngine
                         b.started = true;
                         Send(b, "Start");
                     }
+            try { input?.Invoke(); }
+            catch (Exception e) { Debug.LogException(e); }
             foreach (MonoBehaviour b in Behaviours())
                 if (b.started && Runs(b)) Send(b, "Update");
             timers.RemoveAll(t => t.owner is not null && (t.owner == null || t.needsActive && !t.owner.gameObject.activeInHierarchy));
