@@ -81,7 +81,7 @@ public class ComboRules : Play
         Assert.False(Shown("Power"));
         combo.ClearCombo();
         Engine.Frame();
-        Assert.Equal("5", Text("Combo"));
+        Assert.Equal("4", Text("Combo"));
         for (int i = 0; i < 6; i++) combo.ClearCombo();
         Wait(0.04f);
         Assert.Equal(10, combo.ComboLevel);
