@@ -64,6 +64,12 @@ public class MenusJob : Play
         Assert.True(Shown("OptionsCanvas") && !Shown("MainCanvas"));
         Click("Back");
         Assert.True(Shown("MainCanvas") && !Shown("OptionsCanvas"));
+        var printed = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(printed);
+        Click("Twitter");
+        System.Console.SetOut(console);
+        Assert.Contains("https://social.example/game-account", printed.ToString());
         Click("Exit");
         Assert.True(Engine.quit);
     }
@@ -250,7 +256,11 @@ public class DoubleSidedJob : Play
         Assert.Equal(4, Game.Coins);
         Assert.NotNull(GameObject.Find("DoubleKillEffect(Clone)"));
         Assert.Equal("normal", Hammer.State);
-        Assert.True(Combo.ComboLevel > 250);
+        float combo = Combo.ComboLevel;
+        Assert.True(combo > 250);
+        Swing(1, 1, Charge(4));
+        Wait(1.6f);
+        Assert.True(Combo.ComboLevel < combo - 120);
     }
 }
 
@@ -319,6 +329,7 @@ public class PortalJob : Play
         Assert.NotNull(GameObject.Find("PortaledOutEnemy(Clone)"));
         Assert.NotNull(GameObject.Find("Portal(Clone)"));
         Assert.Equal(1, Game.Coins);
+        Assert.Equal("7%", Text("PowerLevel"));
         Wait(2);
         Assert.Null(GameObject.Find("Portal(Clone)"));
         float entered = Combo.ComboLevel;
@@ -400,6 +411,7 @@ public class ShopJob : Play
         Assert.Equal("Buy (100 c)", Text("Price"));
         Engine.Frame();
         Assert.True(Shown("Show1") && !Shown("Show0"));
+        Assert.NotEqual(Quaternion.identity, GameObject.Find("HammersShower").transform.rotation);
         Click("Buy");
         Assert.Equal(1, PlayerPrefs.GetInt("H1"));
         Assert.Equal(150, PlayerPrefs.GetInt("Coins"));
