@@ -39,9 +39,7 @@ public static class Scene
 
     static Text Label(string name, GameObject parent, bool active = true)
     {
-        Text text = Make(name, parent, active: active).AddComponent<Text>();
-        text.color = Color.white;
-        return text;
+        return Make(name, parent, active: active).AddComponent<Text>();
     }
 
     static Button Click(string name, GameObject parent, UnityAction onClick)
@@ -53,8 +51,7 @@ public static class Scene
 
     static Canvas Screen(string name, bool active, GameObject parent = null)
     {
-        Canvas canvas = Make(name, parent, active: active).AddComponent<Canvas>();
-        return canvas;
+        return Make(name, parent, active: active).AddComponent<Canvas>();
     }
 
     static GameObject Effect(string name, float life, string tag = "Untagged")
