@@ -530,6 +530,10 @@ public class OriginalHammerControl : MonoBehaviour
         {
             Hammerlength += 1f * Time.deltaTime;
         }
+        if (State == "Ground")
+        {
+            DestroyHammer();
+        }
     }
 
     void PortalUpdate()

@@ -294,19 +294,28 @@ public class MortarJob : Play
     public MortarJob() : base("EH=4") { }
 
     [Fact]
-    public void TheBallArcsToTheTargetAndSmashesWhatItLandsOn()
+    public void TheBallArcsToTheTargetAndSmashesWhatItLandsOnShotAfterShot()
     {
         Round();
-        Spawn(0);
+        EnemyScript shielded = Spawn(0, 100);
+        shielded.StipTime = 100;
         Swing(1, 1, Charge(4) / 2);
         Wait(0.5f);
         Transform ball = GameObject.Find("MortarBall(Clone)").transform;
         Assert.True(ball.position.y > 1.9f && ball.position.x > 1);
-        Assert.Single(Tagged("Enemy"));
-        Wait(0.6f);
-        Assert.Empty(Tagged("Enemy"));
+        Wait(1);
+        Assert.False(shielded.Armed);
+        Assert.NotNull(GameObject.Find("BrokenShield(Clone)"));
+        Swing(1, 1, Charge(4) / 2);
+        Wait(1.5f);
+        Assert.True(shielded == null);
         Assert.Equal(1, Game.Coins);
         Assert.NotNull(GameObject.Find("SmashedEnemy(Clone)"));
+        Spawn(1).StipTime = 100;
+        Swing(-1, -1, Charge(4) / 2);
+        Wait(1.5f);
+        Assert.Empty(Tagged("Enemy"));
+        Assert.Equal(2, Game.Coins);
     }
 }
 
