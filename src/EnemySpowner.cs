@@ -61,7 +61,7 @@ public class EnemySpowner : MonoBehaviour
 
         
 
-        // ChangePlaceValue needs three entries; adding ±3 wraps a 0..3 index back into range.
+        // ChangePlaceValue needs three entries; adding ±4 wraps a 0..3 index back into range.
         if (place == LastPlace)
             {
                 place += ChangePlaceValue[Random.Range(0, 3)];
@@ -70,12 +70,12 @@ public class EnemySpowner : MonoBehaviour
 
             if (place > 3)
             {
-                place -= 3;
+                place -= 4;
             }
 
             if (place < 0)
             {
-                place += 3;
+                place += 4;
             }
 
             Instantiate(Enemy, Place[place].gameObject.transform.position, Place[place].gameObject.transform.rotation);

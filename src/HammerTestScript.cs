@@ -81,8 +81,7 @@ public class HammerTestScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Maps the charge time onto levels 1 to 5 in steps of Speed/5. Between one and two steps no
-    /// branch matches, so the level keeps its previous value; past six steps it stays at 5.
+    /// Maps the charge time onto levels 1 to 5 in steps of Speed/5; past five steps it stays at 5.
     /// </summary>
     void HammerLengthManage()
     {
@@ -93,19 +92,19 @@ public class HammerTestScript : MonoBehaviour
         {
             DiscreteHammerLength = 1;
         } 
-        if (Hammerlength > 2 * levelULength && Hammerlength < 3 * levelULength)
+        if (Hammerlength > levelULength && Hammerlength < 2 * levelULength)
         {
             DiscreteHammerLength = 2;
         }
-        if (Hammerlength > 3 * levelULength && Hammerlength < 4 * levelULength)
+        if (Hammerlength > 2 * levelULength && Hammerlength < 3 * levelULength)
         {
             DiscreteHammerLength = 3;
         }
-        if (Hammerlength > 4 * levelULength && Hammerlength < 5 * levelULength)
+        if (Hammerlength > 3 * levelULength && Hammerlength < 4 * levelULength)
         {
             DiscreteHammerLength = 4;
         }
-        if (Hammerlength > 5 * levelULength && Hammerlength < 6 * levelULength)
+        if (Hammerlength > 4 * levelULength && Hammerlength < 5 * levelULength)
         {
             DiscreteHammerLength = 5;
         }

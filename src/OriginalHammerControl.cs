@@ -131,19 +131,19 @@ public class OriginalHammerControl : MonoBehaviour
         {
             DiscreteHammerLength = 1;
         }
-        if (Hammerlength > 2 * levelULength && Hammerlength < 3 * levelULength)
+        if (Hammerlength > levelULength && Hammerlength < 2 * levelULength)
         {
             DiscreteHammerLength = 2;
         }
-        if (Hammerlength > 3 * levelULength && Hammerlength < 4 * levelULength)
+        if (Hammerlength > 2 * levelULength && Hammerlength < 3 * levelULength)
         {
             DiscreteHammerLength = 3;
         }
-        if (Hammerlength > 4 * levelULength && Hammerlength < 5 * levelULength)
+        if (Hammerlength > 3 * levelULength && Hammerlength < 4 * levelULength)
         {
             DiscreteHammerLength = 4;
         }
-        if (Hammerlength > 5 * levelULength && Hammerlength < 6 * levelULength)
+        if (Hammerlength > 4 * levelULength && Hammerlength < 5 * levelULength)
         {
             DiscreteHammerLength = 5;
         }

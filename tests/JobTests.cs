@@ -521,6 +521,7 @@ public class ProGridsJob
         Assert.Equal(new Vector3(0, 0, 5), ProGrids.pg_Enum.AxisMask(v, ProGrids.Axis.Z));
         Assert.Equal(v, ProGrids.pg_Enum.AxisMask(v, (ProGrids.Axis)42));
         Assert.Equal(0.3048f, ProGrids.pg_Enum.SnapUnitValue(ProGrids.SnapUnit.Foot));
+        Assert.Equal(0.9144f, ProGrids.pg_Enum.SnapUnitValue(ProGrids.SnapUnit.Yard));
         Assert.Equal(12, ProGrids.PGExtensions.Sum(v));
         var a = new GameObject("A").transform;
         Assert.True(ProGrids.PGExtensions.Contains(new[] { new GameObject("B").transform, a }, a));

@@ -33,8 +33,8 @@ public abstract class Play
 
     protected static Sound Sound(string name) => Array.Find(UnityEngine.Object.FindObjectOfType<AudioManager>().sounds, s => s.name == name);
 
-    /// <summary>Charge time that gives a level with Speed 1: each level is 0.2 s of charge, and level 1 ends at 0.2 s.</summary>
-    protected static float Charge(int level) => level == 1 ? 0.1f : 0.2f * level + 0.1f;
+    /// <summary>Charge time that gives a level with Speed 1: each level is 0.2 s of charge.</summary>
+    protected static float Charge(int level) => 0.2f * level - 0.1f;
 
     protected static void Swing(float x, float y, float charge)
     {

@@ -31,13 +31,13 @@ public class SpawnerRules : Play
 public class ChargeRules : Play
 {
     [Fact]
-    public void TheLevelFollowsTheChargeTimeAndKeepsItsValueInTheGapAfterLevelOne()
+    public void TheLevelFollowsTheChargeTimeOneStepEachAndStaysAtFive()
     {
         Round();
         Click("Load");
         OriginalHammerControl hammer = Hammer;
         GameObject[] heads = { hammer.H1, hammer.H2, hammer.H3, hammer.H4, hammer.H5 };
-        foreach ((float wait, int level) in new[] { (0.08f, 1), (0.2f, 1), (0.2f, 2), (0.2f, 3), (0.2f, 4), (0.2f, 5), (1f, 5) })
+        foreach ((float wait, int level) in new[] { (0.1f, 1), (0.2f, 2), (0.2f, 3), (0.2f, 4), (0.2f, 5), (1f, 5) })
         {
             Wait(wait);
             Assert.Equal(level, heads.Count(h => h.activeSelf) * (System.Array.FindIndex(heads, h => h.activeSelf) + 1));

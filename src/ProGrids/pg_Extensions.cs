@@ -83,7 +83,7 @@ namespace ProGrids
 					return .3048f;
 
 				case SnapUnit.Yard:
-					return 1.09361f;
+					return .9144f;
 
 				case SnapUnit.Parsec:
 					return 5f;
