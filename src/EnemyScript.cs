@@ -85,32 +85,32 @@ public class EnemyScript : MonoBehaviour
         Cam = GameObject.Find("MainCamera");
         Game = Cam.GetComponent<GameSystem>();
 
-        float K = transform.position.x;
-        float P = transform.position.z;
+        float startX = transform.position.x;
+        float startZ = transform.position.z;
 
         // The step is half a unit toward the origin on each axis; an axis already at zero stays
         // fixed.
-        if (K == 0)
+        if (startX == 0)
         {
             X = 0;
         }
-        if (K > 0)
+        if (startX > 0)
         {
             X = -0.5f;
         }
-        if (K < 0)
+        if (startX < 0)
         {
             X = 0.5f;
         }
-        if (P == 0)
+        if (startZ == 0)
         {
             Z = 0;
         }
-        if (P > 0)
+        if (startZ > 0)
         {
             Z = -0.5f;
         }
-        if (P < 0)
+        if (startZ < 0)
         {
             Z = 0.5f;
         }
