@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One short test for each job in JOBS.md, played on the example's scene.
+// One short test for each thing the game does, played on the example's scene.
 
 public class StartJob : Play
 {
